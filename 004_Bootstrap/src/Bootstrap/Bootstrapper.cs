@@ -1,0 +1,11 @@
+namespace Bootstrap
+{
+    internal class Bootstrapper
+    {
+        private static bool initialized;
+
+        internal static void Initialize()
+        {
+        }
+    }
+}
