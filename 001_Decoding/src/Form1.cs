@@ -43,13 +43,13 @@ namespace Decoding
             // One radio button in the group is expected to be checked, and rbAll starts checked.
             // If none matched, the type from the previous decode would stay in force.
             if (rbAll.Checked)
-                reader.DecodeBarcodeType = VFDecodeBarcodeType.All;
+                reader.DecodeBarcodeType = VFDecodeBarcodeType.Autodetect;
             else
                 if (rbAztec.Checked)
                     reader.DecodeBarcodeType = VFDecodeBarcodeType.Aztec;
                 else
                     if (rbCodaBar.Checked)
-                        reader.DecodeBarcodeType = VFDecodeBarcodeType.CodaBar;
+                        reader.DecodeBarcodeType = VFDecodeBarcodeType.Codabar;
                     else
                         if (rbCode128.Checked)
                             reader.DecodeBarcodeType = VFDecodeBarcodeType.Code128;
@@ -76,7 +76,7 @@ namespace Decoding
                                                         reader.DecodeBarcodeType = VFDecodeBarcodeType.PDF417;
                                                     else
                                                         if (rbQR.Checked)
-                                                            reader.DecodeBarcodeType = VFDecodeBarcodeType.QR;
+                                                            reader.DecodeBarcodeType = VFDecodeBarcodeType.QRCode;
                                                         else
                                                             if (rbRSS14.Checked)
                                                                 reader.DecodeBarcodeType = VFDecodeBarcodeType.RSS14;

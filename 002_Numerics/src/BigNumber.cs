@@ -42,6 +42,37 @@ namespace Numerics
         }
 
         /// <summary>
+        /// Creates a value from a long, over all of its range.
+        /// </summary>
+        /// <param name="value">Value.</param>
+        public BigNumber(long value)
+        {
+            digits = new long[MaxLength];
+            size = 0;
+            sign = value < 0L ? Sign.Negative : Sign.Positive;
+            do
+            {
+                // The remainder keeps the value's sign, so long.MinValue needs no negation.
+                long digit = value % Base;
+                digits[size] = digit < 0L ? -digit : digit;
+                size++;
+                value /= Base;
+            }
+            while (value != 0L);
+        }
+
+        /// <summary>
+        /// Creates a copy with its own digits.
+        /// </summary>
+        /// <param name="value">Value to copy.</param>
+        public BigNumber(BigNumber value)
+        {
+            digits = (long[])value.digits.Clone();
+            size = value.size;
+            sign = value.sign;
+        }
+
+        /// <summary>
         /// Compares with another value.
         /// </summary>
         /// <param name="other">Other value.</param>

@@ -221,8 +221,8 @@ namespace VisioForge.Barcode.WinForms
             {
                 switch (DecodeBarcodeType)
                 {
-                    case VFDecodeBarcodeType.Auto:
-                        return DecodeWith(_reader, binaryBitmap, VFDecodeBarcodeType.Auto);
+                    case VFDecodeBarcodeType.Autodetect:
+                        return DecodeWith(_reader, binaryBitmap, VFDecodeBarcodeType.Autodetect);
                     case VFDecodeBarcodeType.UPCA:
                         return DecodeWith(_upcAReader, binaryBitmap, VFDecodeBarcodeType.UPCA);
                     case VFDecodeBarcodeType.UPCE:

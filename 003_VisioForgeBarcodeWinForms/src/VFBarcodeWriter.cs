@@ -10,6 +10,11 @@ using System.Windows.Forms;
 using VisioForge.Barcode.Types;
 
 using ZXing;
+using ZXing.Aztec;
+using ZXing.Common;
+using ZXing.Datamatrix;
+using ZXing.PDF417;
+using ZXing.QrCode;
 
 namespace VisioForge.Barcode.WinForms
 {

@@ -20,6 +20,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics;
 using System.Windows;
 using System.Globalization;
+using Result = VisioForge.Barcode.Types.Result;
 
 namespace VisioForge.Barcode.WPF
 {

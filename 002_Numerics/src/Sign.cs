@@ -1,0 +1,11 @@
+namespace Numerics
+{
+    /// <summary>
+    /// Sign of a BigNumber.
+    /// </summary>
+    internal enum Sign
+    {
+        Positive,
+        Negative
+    }
+}
