@@ -87,6 +87,10 @@ namespace Decoding
                                                                     if (rbUPCE.Checked)
                                                                         reader.DecodeBarcodeType = VFDecodeBarcodeType.UPCE;
 
+            reader.AutoRotate = cbAutoRotate.Checked;
+            reader.ProcessMultipleCodes = cbMultiple.Checked;
+            reader.AutoInvert = cbAutoInvert.Checked;
+
             Result result = reader.Detect(image);
             // A null result means no barcode was found. Clearing the box keeps an earlier result
             // from showing for this image.

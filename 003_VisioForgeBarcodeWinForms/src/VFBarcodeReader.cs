@@ -23,37 +23,37 @@ namespace VisioForge.Barcode.WinForms
 
         public VFDecodeBarcodeType DecodeBarcodeType { get; set; }
 
-        private readonly MultiFormatReader _reader;
+        private readonly MultiFormatReader _reader = new MultiFormatReader();
 
-        private readonly QRCodeReader _qrReader;
+        private readonly QRCodeReader _qrReader = new QRCodeReader();
 
-        private readonly PDF417Reader _pdfReader;
+        private readonly PDF417Reader _pdfReader = new PDF417Reader();
 
         // 1D
-        private readonly UPCAReader _upcAReader;
+        private readonly UPCAReader _upcAReader = new UPCAReader();
 
-        private readonly UPCEReader _upceReader;
+        private readonly UPCEReader _upceReader = new UPCEReader();
 
-        private readonly EAN8Reader _ean8Reader;
+        private readonly EAN8Reader _ean8Reader = new EAN8Reader();
 
-        private readonly EAN13Reader _ean13Reader;
+        private readonly EAN13Reader _ean13Reader = new EAN13Reader();
 
-        private readonly Code39Reader _code39Reader;
+        private readonly Code39Reader _code39Reader = new Code39Reader();
 
-        private readonly Code93Reader _code93Reader;
+        private readonly Code93Reader _code93Reader = new Code93Reader();
 
-        private readonly Code128Reader _code128Reader;
+        private readonly Code128Reader _code128Reader = new Code128Reader();
 
-        private readonly ITFReader _itfReader;
+        private readonly ITFReader _itfReader = new ITFReader();
 
-        private readonly CodaBarReader _codaBarReader;
+        private readonly CodaBarReader _codaBarReader = new CodaBarReader();
 
-        private readonly RSS14Reader _rss14Reader;
+        private readonly RSS14Reader _rss14Reader = new RSS14Reader();
 
         // Ext 2D
-        private readonly DataMatrixReader _dataMatrixReader;
+        private readonly DataMatrixReader _dataMatrixReader = new DataMatrixReader();
 
-        private readonly AztecReader _aztecReader;
+        private readonly AztecReader _aztecReader = new AztecReader();
 
         public bool AutoRotate { get; set; }
 
