@@ -33,6 +33,25 @@ namespace Tests
         }
 
         [Theory]
+        [InlineData(VFDecodeBarcodeType.Code128, BarcodeFormat.CODE_128, false)]
+        [InlineData(VFDecodeBarcodeType.QRCode, BarcodeFormat.QR_CODE, true)]
+        public void DetectReadsATurnedOrInvertedCodeWhenAskedTo(VFDecodeBarcodeType type, BarcodeFormat format, bool invert)
+        {
+            using (new MessageBoxCloser())
+            using (var image = new Bitmap(VFBarcodeWriter.Encode("Turned", format, 300, 150)))
+            {
+                if (!invert)
+                    image.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                for (int y = 0; invert && y < image.Height; y++)
+                    for (int x = 0; x < image.Width; x++)
+                        image.SetPixel(x, y, Color.FromArgb(255 - image.GetPixel(x, y).R, 255 - image.GetPixel(x, y).G, 255 - image.GetPixel(x, y).B));
+
+                var reader = new VFBarcodeReader { DecodeBarcodeType = type, AutoRotate = !invert, AutoInvert = invert };
+                Assert.Equal("Turned", reader.Detect(image)?.Text);
+            }
+        }
+
+        [Theory]
         [InlineData(null)]
         [InlineData("WRONG-KEY")]
         public void DetectWithoutValidKeyShowsTheBoxAndFindsNothingInABlankImage(string key)

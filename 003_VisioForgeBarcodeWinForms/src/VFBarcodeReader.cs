@@ -201,7 +201,15 @@ namespace VisioForge.Barcode.WinForms
 
         private Result DecodeWith(Reader reader, BinaryBitmap image, VFDecodeBarcodeType barcodeType)
         {
-            return reader.decode(image);
+            Result result = reader.decode(image);
+            if (result == null && AutoRotate && image.RotateSupported)
+                result = reader.decode(image.rotateCounterClockwise());
+            if (result == null && AutoInvert)
+            {
+                image.BlackMatrix.flip();
+                result = reader.decode(image);
+            }
+            return result;
         }
 
         public Result Detect(Bitmap bitmap)

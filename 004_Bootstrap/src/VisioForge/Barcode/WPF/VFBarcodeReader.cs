@@ -258,7 +258,15 @@ namespace VisioForge.Barcode.WPF
         [MethodImpl(MethodImplOptions.NoInlining)]
         private Result DecodeWith(Reader reader, BinaryBitmap binaryBitmap, VFDecodeBarcodeType barcodeType)
         {
-            return reader.decode(binaryBitmap);
+            Result result = reader.decode(binaryBitmap);
+            if (result == null && AutoRotate && binaryBitmap.RotateSupported)
+                result = reader.decode(binaryBitmap.rotateCounterClockwise());
+            if (result == null && AutoInvert)
+            {
+                binaryBitmap.BlackMatrix.flip();
+                result = reader.decode(binaryBitmap);
+            }
+            return result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
