@@ -92,6 +92,7 @@ namespace Decoding
             reader.AutoInvert = cbAutoInvert.Checked;
 
             Result result = reader.Detect(image);
+            image.Dispose();
             // A null result means no barcode was found. Clearing the box keeps an earlier result
             // from showing for this image.
             if (result == null)
