@@ -42,9 +42,13 @@ namespace Tests
             {
                 if (!invert)
                     image.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                for (int y = 0; invert && y < image.Height; y++)
-                    for (int x = 0; x < image.Width; x++)
-                        image.SetPixel(x, y, Color.FromArgb(255 - image.GetPixel(x, y).R, 255 - image.GetPixel(x, y).G, 255 - image.GetPixel(x, y).B));
+                else
+                    for (int y = 0; y < image.Height; y++)
+                        for (int x = 0; x < image.Width; x++)
+                        {
+                            Color color = image.GetPixel(x, y);
+                            image.SetPixel(x, y, Color.FromArgb(255 - color.R, 255 - color.G, 255 - color.B));
+                        }
 
                 var reader = new VFBarcodeReader { DecodeBarcodeType = type, AutoRotate = !invert, AutoInvert = invert };
                 Assert.Equal("Turned", reader.Detect(image)?.Text);
