@@ -272,9 +272,9 @@ namespace VisioForge.Barcode.WPF
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Result Detect(BitmapSource bitmap)
         {
-            byte[] RgbValues;
+            byte[] rgbValues;
             IntPtr ptr;
-            int num;
+            int length;
 
             if (IsStringEmpty(_license) || GetLicenseStatus(_license) > 0)
             {
@@ -284,32 +284,32 @@ namespace VisioForge.Barcode.WPF
             FormatConvertedBitmap formatConvertedBitmap = new FormatConvertedBitmap();
             formatConvertedBitmap.BeginInit();
             formatConvertedBitmap.Source = bitmap;
-            SetDestinationFormat(formatConvertedBitmap, GetRgb24Format());
+            formatConvertedBitmap.DestinationFormat = PixelFormats.Rgb24;
             formatConvertedBitmap.EndInit();
 
-            if (GetFormat(formatConvertedBitmap) == PixelFormats.Rgb24 || formatConvertedBitmap.Format == PixelFormats.Bgr24)
+            if (formatConvertedBitmap.Format == PixelFormats.Rgb24 || formatConvertedBitmap.Format == PixelFormats.Bgr24)
             {
-                num = formatConvertedBitmap.PixelWidth * GetPixelHeight(formatConvertedBitmap) * 3;
-                ptr = Marshal.AllocCoTaskMem(num);
-                RgbValues = new byte[num];
-                formatConvertedBitmap.CopyPixels(new Int32Rect(0, 0, formatConvertedBitmap.PixelWidth, formatConvertedBitmap.PixelHeight), ptr, num, GetPixelWidth(formatConvertedBitmap) * 3);
+                length = formatConvertedBitmap.PixelWidth * formatConvertedBitmap.PixelHeight * 3;
+                ptr = Marshal.AllocCoTaskMem(length);
+                rgbValues = new byte[length];
+                formatConvertedBitmap.CopyPixels(new Int32Rect(0, 0, formatConvertedBitmap.PixelWidth, formatConvertedBitmap.PixelHeight), ptr, length, formatConvertedBitmap.PixelWidth * 3);
             }
-            else if (formatConvertedBitmap.Format == GetBgr32Format() || AreFormatsEqual(formatConvertedBitmap.Format, PixelFormats.Pbgra32))
+            else if (formatConvertedBitmap.Format == PixelFormats.Bgr32 || formatConvertedBitmap.Format == PixelFormats.Pbgra32)
             {
-                num = GetPixelWidth(formatConvertedBitmap) * formatConvertedBitmap.PixelHeight * 4;
-                ptr = Marshal.AllocCoTaskMem(num);
-                RgbValues = new byte[num];
-                formatConvertedBitmap.CopyPixels(new Int32Rect(0, 0, formatConvertedBitmap.PixelWidth, GetPixelHeight(formatConvertedBitmap)), ptr, num, formatConvertedBitmap.PixelWidth * 4);
+                length = formatConvertedBitmap.PixelWidth * formatConvertedBitmap.PixelHeight * 4;
+                ptr = Marshal.AllocCoTaskMem(length);
+                rgbValues = new byte[length];
+                formatConvertedBitmap.CopyPixels(new Int32Rect(0, 0, formatConvertedBitmap.PixelWidth, formatConvertedBitmap.PixelHeight), ptr, length, formatConvertedBitmap.PixelWidth * 4);
             }
             else
             {
                 return null;
             }
 
-            Marshal.Copy(ptr, RgbValues, 0, num);
+            Marshal.Copy(ptr, rgbValues, 0, length);
             Marshal.FreeCoTaskMem(ptr);
 
-            RGBLuminanceSource source = new RGBLuminanceSource(RgbValues, bitmap.PixelWidth, bitmap.PixelHeight);
+            RGBLuminanceSource source = new RGBLuminanceSource(rgbValues, bitmap.PixelWidth, bitmap.PixelHeight);
             HybridBinarizer binarizer = new HybridBinarizer(source);
             BinaryBitmap binaryBitmap = new BinaryBitmap(binarizer);
 
@@ -404,48 +404,6 @@ namespace VisioForge.Barcode.WPF
         private static bool IsStringEmpty(object _param1)
         {
             return string.IsNullOrEmpty((string)_param1);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static PixelFormat GetRgb24Format()
-        {
-            return PixelFormats.Rgb24;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void SetDestinationFormat(object _param1, PixelFormat _param2)
-        {
-            ((FormatConvertedBitmap)_param1).DestinationFormat = _param2;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static PixelFormat GetFormat(object _param1)
-        {
-            return ((BitmapSource)_param1).Format;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static int GetPixelHeight(object _param2)
-        {
-            return ((BitmapSource)_param2).PixelHeight;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static int GetPixelWidth(object _param2)
-        {
-            return ((BitmapSource)_param2).PixelWidth;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static PixelFormat GetBgr32Format()
-        {
-            return PixelFormats.Bgr32;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool AreFormatsEqual(PixelFormat _param1, PixelFormat _param2)
-        {
-            return _param1 == _param2;
         }
     }
 }
