@@ -221,7 +221,7 @@ namespace VisioForge.Barcode.WinForms
 
             byte[] array = null;
             ImageHelper.BitmapToByteArray(bitmap, ref array, bitmap.Width, bitmap.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            LuminanceSource luminanceSource = new RGBLuminanceSource(array, GetImageWidth(bitmap), bitmap.Height);
+            LuminanceSource luminanceSource = new RGBLuminanceSource(array, bitmap.Width, bitmap.Height);
             HybridBinarizer binarizer = new HybridBinarizer(luminanceSource);
             BinaryBitmap binaryBitmap = new BinaryBitmap(binarizer);
 
@@ -301,11 +301,6 @@ namespace VisioForge.Barcode.WinForms
         internal static int ValidateLicenseKey(object licenseKey)
         {
             return GetLicenseKeyStatus((string)licenseKey);
-        }
-
-        internal static int GetImageWidth(object image)
-        {
-            return ((Image)image).Width;
         }
     }
 }
