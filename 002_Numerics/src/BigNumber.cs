@@ -490,14 +490,12 @@ namespace Numerics
 
         public static BigNumber operator ++(BigNumber value)
         {
-            BigNumber result = value + One;
-            return result;
+            return value + One;
         }
 
         public static BigNumber operator --(BigNumber value)
         {
-            BigNumber result = value - One;
-            return result;
+            return value - One;
         }
 
         /// <summary>
