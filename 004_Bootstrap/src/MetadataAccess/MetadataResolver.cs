@@ -25,10 +25,9 @@ namespace MetadataAccess
         {
             return false;
         }
-        internal static ModuleHandle GetModuleHandle(object n)
+        internal static ModuleHandle GetModuleHandle(object module)
         {
-            ModuleHandle moduleHandle = ((Module)n).ModuleHandle;
-            return moduleHandle;
+            return ((Module)module).ModuleHandle;
         }
     }
 }
