@@ -35,6 +35,7 @@ namespace Tests
         [Theory]
         [InlineData(VFDecodeBarcodeType.Code128, BarcodeFormat.CODE_128, false)]
         [InlineData(VFDecodeBarcodeType.QRCode, BarcodeFormat.QR_CODE, true)]
+        [InlineData(VFDecodeBarcodeType.Code128, BarcodeFormat.CODE_128, true)]
         public void DetectReadsATurnedOrInvertedCodeWhenAskedTo(VFDecodeBarcodeType type, BarcodeFormat format, bool invert)
         {
             using (new MessageBoxCloser())

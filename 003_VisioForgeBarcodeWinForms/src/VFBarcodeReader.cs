@@ -199,16 +199,13 @@ namespace VisioForge.Barcode.WinForms
             _licenseKey = licenseKey;
         }
 
-        private Result DecodeWith(Reader reader, BinaryBitmap image, VFDecodeBarcodeType barcodeType)
+        private Result DecodeWith(Reader reader, BinaryBitmap image, LuminanceSource source, VFDecodeBarcodeType barcodeType)
         {
             Result result = reader.decode(image);
             if (result == null && AutoRotate && image.RotateSupported)
                 result = reader.decode(image.rotateCounterClockwise());
             if (result == null && AutoInvert)
-            {
-                image.BlackMatrix.flip();
-                result = reader.decode(image);
-            }
+                result = reader.decode(new BinaryBitmap(new HybridBinarizer(source.invert())));
             return result;
         }
 
@@ -230,35 +227,35 @@ namespace VisioForge.Barcode.WinForms
                 switch (DecodeBarcodeType)
                 {
                     case VFDecodeBarcodeType.Autodetect:
-                        return DecodeWith(_reader, binaryBitmap, VFDecodeBarcodeType.Autodetect);
+                        return DecodeWith(_reader, binaryBitmap, luminanceSource, VFDecodeBarcodeType.Autodetect);
                     case VFDecodeBarcodeType.UPCA:
-                        return DecodeWith(_upcAReader, binaryBitmap, VFDecodeBarcodeType.UPCA);
+                        return DecodeWith(_upcAReader, binaryBitmap, luminanceSource, VFDecodeBarcodeType.UPCA);
                     case VFDecodeBarcodeType.UPCE:
-                        return DecodeWith(_upceReader, binaryBitmap, VFDecodeBarcodeType.UPCE);
+                        return DecodeWith(_upceReader, binaryBitmap, luminanceSource, VFDecodeBarcodeType.UPCE);
                     case VFDecodeBarcodeType.EAN8:
-                        return DecodeWith(_ean8Reader, binaryBitmap, VFDecodeBarcodeType.EAN8);
+                        return DecodeWith(_ean8Reader, binaryBitmap, luminanceSource, VFDecodeBarcodeType.EAN8);
                     case VFDecodeBarcodeType.EAN13:
-                        return DecodeWith(_ean13Reader, binaryBitmap, VFDecodeBarcodeType.EAN13);
+                        return DecodeWith(_ean13Reader, binaryBitmap, luminanceSource, VFDecodeBarcodeType.EAN13);
                     case VFDecodeBarcodeType.Code39:
-                        return DecodeWith(_code39Reader, binaryBitmap, VFDecodeBarcodeType.Code39);
+                        return DecodeWith(_code39Reader, binaryBitmap, luminanceSource, VFDecodeBarcodeType.Code39);
                     case VFDecodeBarcodeType.Code93:
-                        return DecodeWith(_code93Reader, binaryBitmap, VFDecodeBarcodeType.Code93);
+                        return DecodeWith(_code93Reader, binaryBitmap, luminanceSource, VFDecodeBarcodeType.Code93);
                     case VFDecodeBarcodeType.Code128:
-                        return DecodeWith(_code128Reader, binaryBitmap, VFDecodeBarcodeType.Code128);
+                        return DecodeWith(_code128Reader, binaryBitmap, luminanceSource, VFDecodeBarcodeType.Code128);
                     case VFDecodeBarcodeType.ITF:
-                        return DecodeWith(_itfReader, binaryBitmap, VFDecodeBarcodeType.ITF);
+                        return DecodeWith(_itfReader, binaryBitmap, luminanceSource, VFDecodeBarcodeType.ITF);
                     case VFDecodeBarcodeType.Codabar:
-                        return DecodeWith(_codaBarReader, binaryBitmap, VFDecodeBarcodeType.Codabar);
+                        return DecodeWith(_codaBarReader, binaryBitmap, luminanceSource, VFDecodeBarcodeType.Codabar);
                     case VFDecodeBarcodeType.RSS14:
-                        return DecodeWith(_rss14Reader, binaryBitmap, VFDecodeBarcodeType.RSS14);
+                        return DecodeWith(_rss14Reader, binaryBitmap, luminanceSource, VFDecodeBarcodeType.RSS14);
                     case VFDecodeBarcodeType.DataMatrix:
-                        return DecodeWith(_dataMatrixReader, binaryBitmap, VFDecodeBarcodeType.DataMatrix);
+                        return DecodeWith(_dataMatrixReader, binaryBitmap, luminanceSource, VFDecodeBarcodeType.DataMatrix);
                     case VFDecodeBarcodeType.Aztec:
-                        return DecodeWith(_aztecReader, binaryBitmap, VFDecodeBarcodeType.Aztec);
+                        return DecodeWith(_aztecReader, binaryBitmap, luminanceSource, VFDecodeBarcodeType.Aztec);
                     case VFDecodeBarcodeType.QRCode:
-                        return DecodeWith(_qrReader, binaryBitmap, VFDecodeBarcodeType.QRCode);
+                        return DecodeWith(_qrReader, binaryBitmap, luminanceSource, VFDecodeBarcodeType.QRCode);
                     case VFDecodeBarcodeType.PDF417:
-                        return DecodeWith(_pdfReader, binaryBitmap, VFDecodeBarcodeType.PDF417);
+                        return DecodeWith(_pdfReader, binaryBitmap, luminanceSource, VFDecodeBarcodeType.PDF417);
                 }
             }
             catch
