@@ -256,16 +256,13 @@ namespace VisioForge.Barcode.WPF
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Result DecodeWith(Reader reader, BinaryBitmap binaryBitmap, VFDecodeBarcodeType barcodeType)
+        private Result DecodeWith(Reader reader, BinaryBitmap binaryBitmap, LuminanceSource source, VFDecodeBarcodeType barcodeType)
         {
             Result result = reader.decode(binaryBitmap);
             if (result == null && AutoRotate && binaryBitmap.RotateSupported)
                 result = reader.decode(binaryBitmap.rotateCounterClockwise());
             if (result == null && AutoInvert)
-            {
-                binaryBitmap.BlackMatrix.flip();
-                result = reader.decode(binaryBitmap);
-            }
+                result = reader.decode(new BinaryBitmap(new HybridBinarizer(source.invert())));
             return result;
         }
 
@@ -318,49 +315,49 @@ namespace VisioForge.Barcode.WPF
                 switch (DecodeBarcodeType)
                 {
                     case VFDecodeBarcodeType.Autodetect:
-                        return DecodeWith(_barcodeMultiReader, binaryBitmap, VFDecodeBarcodeType.Autodetect);
+                        return DecodeWith(_barcodeMultiReader, binaryBitmap, source, VFDecodeBarcodeType.Autodetect);
 
                     case VFDecodeBarcodeType.UPCA:
-                        return DecodeWith(_upcAReader, binaryBitmap, VFDecodeBarcodeType.UPCA);
+                        return DecodeWith(_upcAReader, binaryBitmap, source, VFDecodeBarcodeType.UPCA);
 
                     case VFDecodeBarcodeType.UPCE:
-                        return DecodeWith(_upcEReader, binaryBitmap, VFDecodeBarcodeType.UPCE);
+                        return DecodeWith(_upcEReader, binaryBitmap, source, VFDecodeBarcodeType.UPCE);
 
                     case VFDecodeBarcodeType.EAN8:
-                        return DecodeWith(_ean8Reader, binaryBitmap, VFDecodeBarcodeType.EAN8);
+                        return DecodeWith(_ean8Reader, binaryBitmap, source, VFDecodeBarcodeType.EAN8);
 
                     case VFDecodeBarcodeType.EAN13:
-                        return DecodeWith(_ean13Reader, binaryBitmap, VFDecodeBarcodeType.EAN13);
+                        return DecodeWith(_ean13Reader, binaryBitmap, source, VFDecodeBarcodeType.EAN13);
 
                     case VFDecodeBarcodeType.Code39:
-                        return DecodeWith(_code39Reader, binaryBitmap, VFDecodeBarcodeType.Code39);
+                        return DecodeWith(_code39Reader, binaryBitmap, source, VFDecodeBarcodeType.Code39);
 
                     case VFDecodeBarcodeType.Code93:
-                        return DecodeWith(_code93Reader, binaryBitmap, VFDecodeBarcodeType.Code93);
+                        return DecodeWith(_code93Reader, binaryBitmap, source, VFDecodeBarcodeType.Code93);
 
                     case VFDecodeBarcodeType.Code128:
-                        return DecodeWith(_code128Reader, binaryBitmap, VFDecodeBarcodeType.Code128);
+                        return DecodeWith(_code128Reader, binaryBitmap, source, VFDecodeBarcodeType.Code128);
 
                     case VFDecodeBarcodeType.ITF:
-                        return DecodeWith(_itfReader, binaryBitmap, VFDecodeBarcodeType.ITF);
+                        return DecodeWith(_itfReader, binaryBitmap, source, VFDecodeBarcodeType.ITF);
 
                     case VFDecodeBarcodeType.Codabar:
-                        return DecodeWith(_codaBarReader, binaryBitmap, VFDecodeBarcodeType.Codabar);
+                        return DecodeWith(_codaBarReader, binaryBitmap, source, VFDecodeBarcodeType.Codabar);
 
                     case VFDecodeBarcodeType.RSS14:
-                        return DecodeWith(_rss14Reader, binaryBitmap, VFDecodeBarcodeType.RSS14);
+                        return DecodeWith(_rss14Reader, binaryBitmap, source, VFDecodeBarcodeType.RSS14);
 
                     case VFDecodeBarcodeType.DataMatrix:
-                        return DecodeWith(_dataMatrixReader, binaryBitmap, VFDecodeBarcodeType.DataMatrix);
+                        return DecodeWith(_dataMatrixReader, binaryBitmap, source, VFDecodeBarcodeType.DataMatrix);
 
                     case VFDecodeBarcodeType.Aztec:
-                        return DecodeWith(_aztecReader, binaryBitmap, VFDecodeBarcodeType.Aztec);
+                        return DecodeWith(_aztecReader, binaryBitmap, source, VFDecodeBarcodeType.Aztec);
 
                     case VFDecodeBarcodeType.QRCode:
-                        return DecodeWith(_qrReader, binaryBitmap, VFDecodeBarcodeType.QRCode);
+                        return DecodeWith(_qrReader, binaryBitmap, source, VFDecodeBarcodeType.QRCode);
 
                     case VFDecodeBarcodeType.PDF417:
-                        return DecodeWith(_pdfReader, binaryBitmap, VFDecodeBarcodeType.PDF417);
+                        return DecodeWith(_pdfReader, binaryBitmap, source, VFDecodeBarcodeType.PDF417);
                 }
             }
             catch
